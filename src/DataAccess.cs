@@ -33,7 +33,7 @@ public class DataAccess
 	}
 
 	// execute a sql order
-	public static int ExecuteSQL(string sqlStr)
+	public static int ExecuteSQL(string sqlStr, params object[] values)
 	{
 		try
 		{
@@ -42,6 +42,8 @@ public class DataAccess
 				OleDbCommand myCommand=new OleDbCommand();
 				myCommand.Connection=myConnection;
 				myCommand.CommandText=sqlStr;
+				// values fill the ? placeholders in order
+				foreach(object value in values) myCommand.Parameters.AddWithValue("?",value);
 				myConnection.Open();
 				myCommand.ExecuteNonQuery();
 				myConnection.Close();
@@ -56,7 +58,7 @@ public class DataAccess
 	}
 	
 	// 返回sql order 首条记录
-	public static string ExecuteScalar(string sqlStr)
+	public static string ExecuteScalar(string sqlStr, params object[] values)
 	{
 		try
 		{
@@ -65,6 +67,7 @@ public class DataAccess
 				OleDbCommand comm=new OleDbCommand();
 				comm.Connection=conn;
 				comm.CommandText=sqlStr;
+				foreach(object value in values) comm.Parameters.AddWithValue("?",value);
 				conn.Open();
 				// ToString on a null scalar throws and the method yields null; a DBNull value
 				// yields an empty string instead.

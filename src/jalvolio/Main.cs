@@ -100,7 +100,7 @@ namespace jalvolio
                     // item shows the IE image.
                     if (faviconStr != "favicon.ico")
                     {
-                        string icofn = Directory.GetCurrentDirectory() + "\\Favicon\\" + faviconStr;
+                        string icofn = Path.Combine(Directory.GetCurrentDirectory(), "Favicon", faviconStr);
                         if (File.Exists(icofn))
                         {
                             Favicon_Img.Images.Add(faviconStr, Image.FromFile(icofn));
@@ -353,7 +353,7 @@ namespace jalvolio
                 {
                     foreach (Form forms in Application.OpenForms)
                     {
-                        if (forms.Name == Cuh_SB.SeletedItem.ToString())
+                        if (forms.Name == Cuh_SB.SeletedItem.Tag.ToString())
                         {
                             forms.Close();
                             break;

@@ -71,6 +71,7 @@ namespace jalvolio
 			this.Url_WB.Size = new System.Drawing.Size(441, 535);
 			this.Url_WB.TabIndex = 5;
 			this.Url_WB.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.Url_WB_DocumentCompleted);
+			this.Url_WB.NewWindow += new System.ComponentModel.CancelEventHandler(this.Url_WB_NewWindow);
 			// 
 			// toolStripButton2
 			// 
