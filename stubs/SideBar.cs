@@ -62,8 +62,6 @@ namespace Aptech.UI
 
         public SbItem this[int index] { get { return items[index]; } }
 
-        internal int IndexOf(SbItem item) { return items.IndexOf(item); }
-
         public void Add(SbItem item)
         {
             item.Parent = group;
