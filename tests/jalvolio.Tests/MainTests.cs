@@ -121,7 +121,7 @@ namespace jalvolio.Tests
         {
             int id = AddPage("page");
             AddLink(id, "one");
-            DataAccess.ExecuteSQL("insert into imgcode(urlid,href,img,uptime,islook,title) values(?,'h','i','',0,'t')", id);
+            AddPicture(id);
             Main main = OpenMain();
             ClickItem(main, 0);
             Answering(DialogResult.Yes, () => Call(main, "Clear_TSM_Click", null, EventArgs.Empty));
@@ -137,7 +137,7 @@ namespace jalvolio.Tests
             AddPage("kept");
             int id = AddPage("gone");
             AddLink(id, "one");
-            DataAccess.ExecuteSQL("insert into imgcode(urlid,href,img,uptime,islook,title) values(?,'h','i','',0,'t')", id);
+            AddPicture(id);
             Main main = OpenMain();
             Call(main, "Cuh_SB_ItemDoubleClick", new SbItemEventArgs(Items(main)[0]));
             Assert.NotNull(OpenForm<Showhtm>());
@@ -157,7 +157,7 @@ namespace jalvolio.Tests
         {
             int id = AddPage("page");
             AddLink(id, "one");
-            DataAccess.ExecuteSQL("insert into imgcode(urlid,href,img,uptime,islook,title) values(?,'h','i','',0,'t')", id);
+            AddPicture(id);
             DataAccess.ExecuteSQL("update webcode set upnew=true,isflash=true");
             Main main = OpenMain();
             Answering(DialogResult.Yes, () => Click(main, "toolStripButton5"));

@@ -109,7 +109,7 @@ namespace jalvolio.Tests
             int id = AddPage("page");
             AddLink(id, "one");
             AddLink(id, "two");
-            DataAccess.ExecuteSQL("insert into imgcode(urlid,href,img,uptime,islook,title) values(?,'h','i','',0,'t')", id);
+            AddPicture(id);
             Showhtm page = new Showhtm(id) { main = OpenMain() };
             page.Show();
             Assert.Equal("0", Scalar("select count(1) from urlcode where islook=0"));

@@ -58,6 +58,11 @@ namespace jalvolio.Tests
             DataAccess.ExecuteSQL("insert into urlcode(urlid,href,title,uptime,islook) values(?,?,?,'',?)", urlid, "http://127.0.0.1:9/" + title, title, islook);
         }
 
+        protected static void AddPicture(int urlid)
+        {
+            DataAccess.ExecuteSQL("insert into imgcode(urlid,href,img,uptime,islook,title) values(?,'h','i','',0,'t')", urlid);
+        }
+
         protected static string Scalar(string sql) { return DataAccess.ExecuteScalar(sql); }
 
         /// <summary>Opens the sidebar as Program.Main does; its background timers are stopped so that they do not touch the next test's folder.</summary>
