@@ -463,8 +463,8 @@ namespace jalvolio
             if (IsX)
             {
                 this.Top = 0;
-                this.Height = panel1.Height;
                 FormBorderStyle = FormBorderStyle.None;
+                this.Height = panel1.Height;
                 panel1.Visible = true;
             }
             else

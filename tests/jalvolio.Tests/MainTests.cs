@@ -14,6 +14,16 @@ namespace jalvolio.Tests
             return ((Bitmap)Get<ToolStripButton>(main, "toolStripButton1").Image).GetPixel(8, 8).R;
         }
 
+        /// <summary>Runs the program's message loop for the given time, as Application.Run does in Program.Main.</summary>
+        private static void RunMessageLoop(int milliseconds)
+        {
+            ApplicationContext loop = new ApplicationContext();
+            System.Windows.Forms.Timer stop = new System.Windows.Forms.Timer { Interval = milliseconds };
+            stop.Tick += delegate { stop.Dispose(); loop.ExitThread(); };
+            stop.Start();
+            Application.Run(loop);
+        }
+
         [Fact]
         public void StartListsThePagesNewestFirstWithTheBellAsSet()
         {
@@ -84,13 +94,11 @@ namespace jalvolio.Tests
             int height = main.Height;
             Cursor.Position = new Point(main.Left - 50, 400);
             main.Top = 0;
-            // Mono keeps a bordered window at least a caption high: the strip is reached on the
-            // second tick, once the border is gone, as it is 500 ms later in the running program.
-            Call(main, "AutoHide_TIM_Tick", null, EventArgs.Empty);
-            Call(main, "AutoHide_TIM_Tick", null, EventArgs.Empty);
+            // The form's own AutoHide_TIM folds it in a message loop, where the folded strip is painted.
+            RunMessageLoop(1500);
             Assert.Equal(Get<Panel>(main, "panel1").Height, main.Height);
             Cursor.Position = new Point(main.Left + 10, 2);
-            Call(main, "AutoHide_TIM_Tick", null, EventArgs.Empty);
+            RunMessageLoop(1500);
             Assert.Equal(height, main.Height);
         }
 
