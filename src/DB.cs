@@ -5,7 +5,8 @@ public class DB
 {
     public static string Num;
 
-	const string CompanyDBString="Data Source=dbserver.example;Initial Catalog=elrivia;User ID=sa;Password=DB_PASSWORD";
+	// Read from the program's configuration (App.config, connection string "CompanyDB"), not kept in code.
+	static readonly string CompanyDBString=System.Configuration.ConfigurationManager.ConnectionStrings["CompanyDB"].ConnectionString;
 
 	public DB()
 	{

@@ -14,15 +14,15 @@ public class DataAccess
 	{
 		try
 		{
-			OleDbConnection conn = new OleDbConnection(strCon);
-			DataSet ds=new DataSet();
-			// The connection is closed only on success; an exception leaves it open until it is
-			// collected.
-			conn.Open();
-			OleDbDataAdapter myCommand=new OleDbDataAdapter(sqlStr,conn);
-			myCommand.Fill(ds,tableName);
-			conn.Close();
-			return ds;
+			using(OleDbConnection conn = new OleDbConnection(strCon))
+			{
+				DataSet ds=new DataSet();
+				conn.Open();
+				OleDbDataAdapter myCommand=new OleDbDataAdapter(sqlStr,conn);
+				myCommand.Fill(ds,tableName);
+				conn.Close();
+				return ds;
+			}
 		}
 		catch(Exception)
 		{

@@ -37,7 +37,7 @@ public class ShowCode
     /// <returns></returns>
     public string UrlStr(string str)
     {
-        if (!JudgeRegex(str, "^http://"))
+        if (!JudgeRegex(str, "^https?://"))
         {
             str = "http://" + str;
         }
@@ -81,12 +81,11 @@ public class ShowCode
             {
                 bool IsExis = false;
                 string getstr = mc.Groups[1].ToString();
-                string getHref = mc.Groups[2].ToString();
                 foreach (Match mcold in oldmcs)
                 {
+                    //链接地址相同才算旧链接，链接文字可以重复
                     string oldGetstr = mcold.Groups[1].ToString();
-                    string oldHref = mcold.Groups[2].ToString();
-                    if (getstr == oldGetstr || getHref == oldHref)
+                    if (getstr == oldGetstr)
                     {
                         IsExis = true;
                         break;
@@ -94,7 +93,7 @@ public class ShowCode
                 }
                 if (!IsExis)
                 {
-                    if (JudgeRegex(mc.Groups[1].ToString(), "http://"))
+                    if (JudgeRegex(mc.Groups[1].ToString(), "https?://"))
                     {
                         href = mc.Groups[1].ToString();
                         title = mc.Groups[2].ToString();
@@ -121,7 +120,7 @@ public class ShowCode
                             href = new Regex("(<(?:.*?)>)", RegexOptions.IgnoreCase | RegexOptions.Multiline).Replace(href, "");
                             string img = new Regex(Regeximg).Match(title).Groups[1].Value.ToString();
                             img = new Regex("(<(?:.*?)>)", RegexOptions.IgnoreCase | RegexOptions.Multiline).Replace(img, "");
-                            if (!JudgeRegex(img, "http://"))
+                            if (!JudgeRegex(img, "https?://"))
                             {
                                 if (JudgeRegex(img, "^/"))
                                 {
@@ -242,6 +241,7 @@ public class ShowCode
     public string GetPageCode(string url)
     {
         string htmlPage = string.Empty;
+        HttpWebResponse webResponse = null;
         try
         {
             HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(url);
@@ -251,7 +251,6 @@ public class ShowCode
             webRequest.Timeout = 3000;
             webRequest.ReadWriteTimeout = 3000;
             webRequest.UserAgent = "User-Agent: Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1; SV1; .NET CLR 2.0.50727; Alexa Toolbar)";
-            HttpWebResponse webResponse = null;
             webResponse = (HttpWebResponse)webRequest.GetResponse();
 
             if (webResponse.StatusCode != HttpStatusCode.OK)
@@ -328,6 +327,10 @@ public class ShowCode
         {
             return null;
         }
+        finally
+        {
+            if (webResponse != null) webResponse.Close();
+        }
         return htmlPage;
     }
 
@@ -363,6 +366,9 @@ public class ShowCode
         int size = 0;
         byte[] byteOutPut = System.Convert.FromBase64String(comppressedString);
         byte[] writeBts = new byte[4096];
+        //按UTF-8连续解码，跨块的多字节字符不被拆开
+        Decoder decoder = UTF8Encoding.UTF8.GetDecoder();
+        char[] writeChars = new char[UTF8Encoding.UTF8.GetMaxCharCount(writeBts.Length)];
         Stream s = new GZipInputStream(new MemoryStream(byteOutPut));
         while (true)
         {
@@ -370,7 +376,7 @@ public class ShowCode
             if (size > 0)
             {
                 totalLength += size;
-                writeData.Append(UTF8Encoding.UTF8.GetString(writeBts, 0, size));
+                writeData.Append(writeChars, 0, decoder.GetChars(writeBts, 0, size, writeChars, 0));
             }
             else
             {
@@ -418,6 +424,10 @@ public class ShowCode
         catch (Exception err)
         {
             string info = err.ToString();
+        }
+        finally
+        {
+            if (response != null) response.Close();
         }
 
         return Value;

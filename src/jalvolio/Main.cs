@@ -103,7 +103,8 @@ namespace jalvolio
                         string icofn = Path.Combine(Directory.GetCurrentDirectory(), "Favicon", faviconStr);
                         if (File.Exists(icofn))
                         {
-                            Favicon_Img.Images.Add(faviconStr, Image.FromFile(icofn));
+                            // Read from a copy in memory, so the file is not held open.
+                            Favicon_Img.Images.Add(faviconStr, Image.FromStream(new MemoryStream(File.ReadAllBytes(icofn))));
                             ind = Favicon_Img.Images.IndexOfKey(faviconStr);
                         }
                     }
@@ -216,7 +217,10 @@ namespace jalvolio
                         favicostr = Directory.GetCurrentDirectory() + "\\Favicon\\favicon.ico";
                     }
                     Taskbar_ICO.Tag = id;
+                    Icon shown = Taskbar_ICO.Icon;
                     Taskbar_ICO.Icon = Icon.ExtractAssociatedIcon(favicostr);
+                    // The icon of the previous swap is released; the program's own icon is kept.
+                    if (shown != TbIcon) shown.Dispose();
                 }
             }
             catch (Exception)
@@ -334,7 +338,7 @@ namespace jalvolio
         {
             // Runs every 5 s. Once every page has news=1 the round is finished, and all are set
             // back to 0 so uptime checks them again.
-            int count = int.Parse(DataAccess.ExecuteScalar("select count(1) from webcode where news=0"));
+            int count = System.Convert.ToInt32(DataAccess.ExecuteScalar("select count(1) from webcode where news=0"));
             if (count == 0)
             {
                 int j = DataAccess.ExecuteSQL("update webcode set news=0");
@@ -603,8 +607,6 @@ namespace jalvolio
         private void tmrChatRequest_Tick(object sender, EventArgs e)
         {
             int j;
-            bool flg = true;
-            bool isF = false;
             DataSet ds = DataAccess.GetDataSet("select * from webcode where upnew=true", "webcode");
             if (ds == null)
             {
@@ -620,6 +622,8 @@ namespace jalvolio
             int k = Favicon_Img.Images.IndexOfKey("back");
             foreach (DataRow dr in ds.Tables["webcode"].Rows)
             {
+                bool flg = true;
+                bool isF = false;
                 foreach (Form Forms in Application.OpenForms)
                 {
                     if (Forms.Name == dr["id"].ToString())

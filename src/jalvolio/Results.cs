@@ -212,7 +212,7 @@ namespace jalvolio
             this.Text = "正在关注有关“" + KeyStr + "”的信息";
 
             // Zero matches disables all paging controls and shows the Err_PB picture. Page_CB is
-            // then left empty and PagLoad stays false.
+            // then left empty and PagLoad stays false until urltoimg_Click fills it.
             int intTotal = Convert.ToInt32(DataAccess.ExecuteScalar("Select Count(1) From urlcode Where " + sqlWhere));
             if (intTotal == 0)
             {//无记录
@@ -364,12 +364,14 @@ namespace jalvolio
                 // The page count divides by the PageItem field, not by the pageSize argument, so
                 // the two must stay equal for the counts to match the pages returned.
                 pageCount = (int)Math.Ceiling((double)recordCount / (double)PageItem);
+                pageCount2 = Math.Min(pageSize, recordCount - (pageIndex - 1) * pageSize);
 
                 // Top-N paging without OFFSET: the inner query takes the first pageIndex*pageSize
                 // rows by orderFields ascending, the middle one reverses that order and keeps
-                // pageSize rows, and the outer one sorts them descending. For example, pageSize 15
-                // and pageIndex 3 take rows 1–45, keep rows 45 down to 31, and show them from
-                // highest to lowest.
+                // pageSize rows, or on the last page only the rows left after the pages before it,
+                // and the outer one sorts them descending. For example, pageSize 15 and pageIndex 3
+                // of 40 rows take rows 1–40, keep rows 40 down to 31, and show them from highest
+                // to lowest.
                 strSql = "Select * From (Select top " + pageCount2 + " * from (select * From (select Top " + pageIndex * pageSize + " " + fields + "," + orderFields + " From " + tableName + " Where " + sqlWhere + " order by " + orderFields + ") order by " + strSql2 + ")) order by " + orderFields + " desc";
 
                 // The DataSet table takes the name of tableName, which is why callers read
@@ -507,6 +509,7 @@ namespace jalvolio
                         Page_CB.Items.Add(i);
                     }
                     Page_CB.SelectedIndex = CurrentPage - 1;
+                    PagLoad = true;
                 }
             }
             else
@@ -545,6 +548,7 @@ namespace jalvolio
                         Page_CB.Items.Add(i);
                     }
                     Page_CB.SelectedIndex = CurrentPage - 1;
+                    PagLoad = true;
                 }
             }
         }

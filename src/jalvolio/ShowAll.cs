@@ -189,6 +189,7 @@ namespace jalvolio
                 // without a second query.
                 recordCount = Convert.ToInt32(DataAccess.ExecuteScalar(sql));
                 pageCount = (int)Math.Ceiling((double)recordCount / PageItem); //获取总页数
+                start = Math.Min(pageSize, recordCount - (pageIndex - 1) * pageSize); //最后一页只取剩余的记录
 
                 //按照某字段排序
                 //升序方式为：select * from (select *(pageSize) from (select top (pageSize * pageIndex) field from table orderby asc) orderby desc) order by desc
@@ -355,6 +356,7 @@ namespace jalvolio
                         Page_CB.Items.Add(i);
 
                     Page_CB.SelectedIndex = CurrentPage - 1;   //页面经过计算，当前页始终为最后一页，所以Page_CB.selectedIndex = CurrentPage - 1
+                    PagLoad = true;
                 }
             }
             else
@@ -398,7 +400,7 @@ namespace jalvolio
                         Page_CB.Items.Add(i);
 
                     Page_CB.SelectedIndex = CurrentPage - 1;   //页面经过计算，当前页始终为最后一页，所以Page_CB.selectedIndex = CurrentPage - 1
-
+                    PagLoad = true;
                 }
 
             }

@@ -221,6 +221,7 @@ namespace jalvolio
 			DataSet dataSet1 =DataAccess.GetDataSet("select top 300 * from urlcode where urlid="+urlid+" and islook=0 ORDER BY [id] desc","urlcode");
 			foreach(DataRow dr in dataSet1.Tables["urlcode"].Rows )
 			{
+				dr["title"]=newshtml.JAPDecode(dr["title"].ToString());
 				// Concern and Neglect links start hidden; the rule-mode toggle flips display:none
 				// to display:inline by plain text replacement.
 				outht=outht+"<tr><td style=\"height: 17px;text-align: left;\"><div style='"+"display:none;"+"'>["+"<a style='font-size:12px; color:#C60A00;text-decoration: none;' href='javascript:window.external[\"Concern\"]("+dr["id"]+");'>关注</a>]</div><div style='"+"display:none;"+"'>["+"<a style='font-size:12px; color:#C60A00;text-decoration: none;' href='javascript:window.external[\"Neglect\"]("+dr["id"]+");'>忽视</a>]</div><a href=\""+Html(dr["href"])+"\" style=\"font-size: 10pt;\" target=\"_blank\">"+Html(dr["title"])+"</a></td></tr><tr><td style=\"height: 17px;text-align: left;\"><i style='font-size:12px; color:#666; line-height:18px; font-style:normal; white-space:nowrap;'>"+Html(dr["uptime"])+"</i></td></tr>";
@@ -275,9 +276,8 @@ namespace jalvolio
 				if(imgstr!=null)
 				{
 					outht=outht+"<tr><td style=\"height: 17px;text-align: left;\"><a href=\""+Html(dr["href"])+"\" style=\"font-size: 10pt;\" target=\"_blank\"><img  style=\"border:1px solid #979797;\" src=\""+Html(imgstr)+"\" alt=\""+Html(dr["title"])+"\"></a></td></tr>";
-					// This updates imgcode by the urlcode row's id, which matches an image only if
-					// both tables share ids.
-					a=DataAccess.ExecuteSQL("update imgcode set islook=1 where id="+(Int32)dr["id"]);
+					// The image found above, matched by the link's href, is marked seen.
+					a=DataAccess.ExecuteSQL("update imgcode set islook=1 where islook=0 and href=?",dr["href"].ToString());
 				}
 				outht=outht+"<tr><td style=\"height: 17px;text-align: left;\"><div style='"+categoryname+";'>["+"<a style='font-size:12px; color:#C60A00;text-decoration: none;' href='javascript:window.external[\"function\"]("+dr["id"]+");'>规则</a>]</div><a href=\""+Html(dr["href"])+"\" style=\"font-size: 10pt;\" target=\"_blank\">"+Html(dr["title"])+"</a></td></tr><tr><td style=\"height: 17px;text-align: left;\"><i style=\"font-size:12px; color:#666; line-height:18px; font-style:normal; white-space:nowrap;\">"+Html(dr["uptime"])+"</i></td></tr>";
 			}
@@ -297,10 +297,9 @@ namespace jalvolio
 
 		private void timer1_Tick(object sender, System.EventArgs e)
 		{
-			// int.Parse throws if ExecuteScalar returns null on a database error, and the
-			// exception escapes the tick handler.
-			int counturlcode=int.Parse(DataAccess.ExecuteScalar("select count(1) from urlcode where islook=0 and urlid="+urlid));
-			int countimgcode=int.Parse(DataAccess.ExecuteScalar("select count(1) from imgcode where islook=0 and urlid="+urlid));
+			// A database error gives null, which counts as 0, so the tick passes and the next one tries again.
+			int counturlcode=Convert.ToInt32(DataAccess.ExecuteScalar("select count(1) from urlcode where islook=0 and urlid="+urlid));
+			int countimgcode=Convert.ToInt32(DataAccess.ExecuteScalar("select count(1) from imgcode where islook=0 and urlid="+urlid));
 			if(counturlcode>0||countimgcode>0)
 			{
 				AddLinks();

@@ -47,14 +47,15 @@ namespace jalvolio.Tests
             Assert.Equal(3, all.PageCount);
             Assert.Equal(3, all.CurrentPage);
             Assert.Equal(Titles(15, 1), Titles(all.GetDataReaderForPage("urlcode", "href,title,uptime", "id", "urlid =" + id, 15, 1, out pages, out count), "urlcode"));
-            Assert.Equal(Titles(40, 26), Titles(all.GetDataReaderForPage("urlcode", "href,title,uptime", "id", "urlid =" + id, 15, 3, out pages, out count), "urlcode"));
+            Assert.Equal(Titles(30, 16), Titles(all.GetDataReaderForPage("urlcode", "href,title,uptime", "id", "urlid =" + id, 15, 2, out pages, out count), "urlcode"));
+            Assert.Equal(Titles(40, 31), Titles(all.GetDataReaderForPage("urlcode", "href,title,uptime", "id", "urlid =" + id, 15, 3, out pages, out count), "urlcode"));
             Assert.Equal(40, count);
 
             Results results = new Results { KeyStr = "t" };
             results.Show();
             Assert.Equal(3, results.PageCount);
             Assert.Equal(Titles(15, 1), Titles(results.GetDataReaderForPage("urlcode", "href,title,uptime", "id", results.sqlWhere, 15, 1, out pages, out count), "urlcode"));
-            Assert.Equal(Titles(40, 26), Titles(results.GetDataReaderForPage("urlcode", "href,title,uptime", "id", results.sqlWhere, 15, 3, out pages, out count), "urlcode"));
+            Assert.Equal(Titles(40, 31), Titles(results.GetDataReaderForPage("urlcode", "href,title,uptime", "id", results.sqlWhere, 15, 3, out pages, out count), "urlcode"));
         }
 
         [Fact]
@@ -77,10 +78,11 @@ namespace jalvolio.Tests
         }
 
         [Fact]
-        public void CompanyConnectionIsNewAndUnopenedEachTime()
+        public void CompanyConnectionIsNewUnopenedAndFromTheConfiguration()
         {
             System.Data.SqlClient.SqlConnection connection = DB.getConnection();
             Assert.Equal(ConnectionState.Closed, connection.State);
+            Assert.Equal("Data Source=127.0.0.1;Initial Catalog=tests", connection.ConnectionString);
             Assert.NotSame(connection, DB.getConnection());
         }
 
@@ -113,6 +115,10 @@ namespace jalvolio.Tests
             ShowCode sc = new ShowCode();
             Assert.Equal("http://example.test/a", sc.UrlStr("example.test/a/"));
             Assert.Equal("http://example.test/a", sc.UrlStr("http://example.test/a#"));
+            Assert.Equal("https://example.test/a", sc.UrlStr("https://example.test/a/"));
+            // A page copy whose characters fall across the 4096-byte blocks it is read back in.
+            string page = "a" + new string('中', 3000);
+            Assert.Equal(page, sc.DeCompress(sc.Compress(page)));
             Assert.Equal("&#12460;&#92;x", sc.JAPEncode("ガ\\x"));
             Assert.Equal("ガ\\x", sc.JAPDecode("&#12460;&#92;x"));
         }

@@ -105,13 +105,16 @@ namespace jalvolio.Tests
         [Fact]
         public void NotifyBlinksTheChangedPageAndPutsItOnTheTrayIcon()
         {
-            AddPage("quiet");
+            int open = AddPage("open");
             int id = AddPage("changed");
-            DataAccess.ExecuteSQL("update webcode set upnew=true where id=?", id);
             Main main = OpenMain();
+            // The other changed page has its window open, which takes its changes.
+            Call(main, "Cuh_SB_ItemDoubleClick", new SbItemEventArgs(Items(main)[1]));
+            DataAccess.ExecuteSQL("update webcode set upnew=true");
             int back = Get<ImageList>(main, "Favicon_Img").Images.IndexOfKey("back");
             Call(main, "tmrChatRequest_Tick", null, EventArgs.Empty);
             Assert.Equal("True", Scalar("select isflash from webcode where id=" + id));
+            Assert.Equal("0|0", Scalar("select upnew||'|'||isflash from webcode where id=" + open));
             Assert.Equal(back, Items(main)[0].ImageIndex);
             Assert.Equal(0, Items(main)[1].ImageIndex);
             Call(main, "tmrChatRequest_Tick", null, EventArgs.Empty);

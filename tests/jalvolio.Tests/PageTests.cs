@@ -65,10 +65,13 @@ namespace jalvolio.Tests
                 ShowCode sc = new ShowCode();
                 site["/"] = OldPage + "</body></html>";
                 int id = AddPage("page", site.Url, sc.GetPageSource(site.Url));
-                site["/"] = OldPage + "<a href=\"/new\">New one</a><a href=\"/pic\">Picture</a><a href=\"/pic\"><img src=\"/p.jpg\"></a></body></html>";
+                site["/"] = OldPage + "<a href=\"/new\">New one</a><a href=\"/pic\">Picture</a><a href=\"/pic\"><img src=\"/p.jpg\"></a>"
+                    + "<a href=\"/again\">Old news</a><a href=\"https://example.test/s\">Secure</a></body></html>";
                 Watch();
 
-                Assert.Equal("2", Scalar("select count(1) from urlcode where urlid=" + id + " and islook=0"));
+                Assert.Equal("4", Scalar("select count(1) from urlcode where urlid=" + id + " and islook=0"));
+                Assert.Equal(site.Url.Replace(":" + new System.Uri(site.Url).Port, "") + "/again", Scalar("select href from urlcode where title='Oldnews'"));
+                Assert.Equal("https://example.test/s", Scalar("select href from urlcode where title='Secure'"));
                 Assert.Equal("Newone", Scalar("select title from urlcode where href like '%/new'"));
                 Assert.Equal("http://127.0.0.1/p.jpg", Scalar("select img from imgcode where urlid=" + id));
                 Assert.Equal("Picture", Scalar("select title from imgcode where href like '%/pic'"));
@@ -107,16 +110,29 @@ namespace jalvolio.Tests
         public void PageWindowMarksWhatItShowsSeenAndTakesLaterArrivals()
         {
             int id = AddPage("page");
+            int other = AddPage("other");
             AddLink(id, "one");
-            AddLink(id, "two");
+            AddLink(id, "&#12460;");
             AddPicture(id);
             Showhtm page = new Showhtm(id) { main = OpenMain() };
             page.Show();
+            Assert.Contains(">" + System.Net.WebUtility.HtmlEncode("ガ") + "</a>", Get<string>(page, "htall"));
             Assert.Equal("0", Scalar("select count(1) from urlcode where islook=0"));
             Assert.Equal("0", Scalar("select count(1) from imgcode where islook=0"));
+            AddPicture(other);
+            AddPicture(other);
             AddLink(id, "later");
+            AddPicture(id, "http://127.0.0.1:9/later");
             Call(page, "timer1_Tick", null, System.EventArgs.Empty);
             Assert.Equal("0", Scalar("select count(1) from urlcode where islook=0"));
+            Assert.Equal("0", Scalar("select count(1) from imgcode where islook=0 and urlid=" + id));
+            Assert.Equal("2", Scalar("select count(1) from imgcode where islook=0 and urlid=" + other));
+
+            // A tick while the database cannot be read passes, and the window stays.
+            File.Move("sys.bob", "sys.off");
+            Call(page, "timer1_Tick", null, System.EventArgs.Empty);
+            File.Move("sys.off", "sys.bob");
+            Assert.False(page.IsDisposed);
         }
 
         [Fact]

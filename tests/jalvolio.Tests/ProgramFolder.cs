@@ -58,9 +58,9 @@ namespace jalvolio.Tests
             DataAccess.ExecuteSQL("insert into urlcode(urlid,href,title,uptime,islook) values(?,?,?,'',?)", urlid, "http://127.0.0.1:9/" + title, title, islook);
         }
 
-        protected static void AddPicture(int urlid)
+        protected static void AddPicture(int urlid, string href = "h")
         {
-            DataAccess.ExecuteSQL("insert into imgcode(urlid,href,img,uptime,islook,title) values(?,'h','i','',0,'t')", urlid);
+            DataAccess.ExecuteSQL("insert into imgcode(urlid,href,img,uptime,islook,title) values(?,?,'i','',0,'t')", urlid, href);
         }
 
         protected static string Scalar(string sql) { return DataAccess.ExecuteScalar(sql); }
