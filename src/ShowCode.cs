@@ -360,8 +360,6 @@ public class ShowCode
     /// <returns></returns>
     public string DeCompress(string comppressedString)
     {
-        int totalLength = 0;
-        string outString = string.Empty;
         StringBuilder writeData = new StringBuilder(40960);
         int size = 0;
         byte[] byteOutPut = System.Convert.FromBase64String(comppressedString);
@@ -375,7 +373,6 @@ public class ShowCode
             size = s.Read(writeBts, 0, writeBts.Length);
             if (size > 0)
             {
-                totalLength += size;
                 writeData.Append(writeChars, 0, decoder.GetChars(writeBts, 0, size, writeChars, 0));
             }
             else
@@ -421,9 +418,8 @@ public class ShowCode
                 Value = SaveBinaryFile(response, FileName);
             }
         }
-        catch (Exception err)
+        catch (Exception)
         {
-            string info = err.ToString();
         }
         finally
         {

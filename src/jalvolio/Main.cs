@@ -153,7 +153,7 @@ namespace jalvolio
                 // Marks the row as checked before its worker starts, so the next pass skips it
                 // even if this one is still running. CheckUp_TIM_Tick sets every row back to
                 // news=0 once all are done, which starts a new round.
-                int i = DataAccess.ExecuteSQL("update webcode set news=1 where id=" + row);
+                DataAccess.ExecuteSQL("update webcode set news=1 where id=" + row);
 
                 SimpleThread task = new SimpleThread(url, htmlStr, row, concern, neglect, key);
 
@@ -237,10 +237,9 @@ namespace jalvolio
             // Opening a changed page clears its upnew and isflash flags, then puts back its real
             // icon in place of "back".
             bool flg = bool.Parse(DataAccess.ExecuteScalar("select upnew from webcode where id =" + e.Item.Tag));
-            int j;
             if (flg)
             {
-                j = DataAccess.ExecuteSQL("update webcode set upnew=0,isflash=0 where id=" + e.Item.Tag);
+                DataAccess.ExecuteSQL("update webcode set upnew=0,isflash=0 where id=" + e.Item.Tag);
                 int k = Favicon_Img.Images.IndexOfKey(faviconStr);
                 // IndexOfKey returns -1 when the key is missing, and 0 is the IE default, so only
                 // positive values are real favicons.
@@ -278,10 +277,8 @@ namespace jalvolio
                 showhtml.main = this;
                 showhtml.TopMost = true;
 
-                string webname = e.Item.Text;
-                string tittle = "正在关注" + webname;
                 showhtml.Name = ids.ToString();
-                showhtml.Text = tittle;
+                showhtml.Text = "正在关注" + e.Item.Text;
                 showhtml.Show();
             }
         }
@@ -341,7 +338,7 @@ namespace jalvolio
             int count = System.Convert.ToInt32(DataAccess.ExecuteScalar("select count(1) from webcode where news=0"));
             if (count == 0)
             {
-                int j = DataAccess.ExecuteSQL("update webcode set news=0");
+                DataAccess.ExecuteSQL("update webcode set news=0");
             }
         }
 
@@ -368,8 +365,8 @@ namespace jalvolio
                     if (Cuh_SB.VisibleGroup == Cuh_SB.Groups[0])
                     {
                         j = DataAccess.ExecuteSQL("DELETE FROM webcode WHERE id=" + System.Convert.ToInt32(Cuh_SB.SeletedItem.Tag));
-                        int k = DataAccess.ExecuteSQL("DELETE FROM urlcode WHERE urlid=" + System.Convert.ToInt32(Cuh_SB.SeletedItem.Tag));
-                        k = DataAccess.ExecuteSQL("DELETE FROM imgcode WHERE urlid=" + System.Convert.ToInt32(Cuh_SB.SeletedItem.Tag));
+                        DataAccess.ExecuteSQL("DELETE FROM urlcode WHERE urlid=" + System.Convert.ToInt32(Cuh_SB.SeletedItem.Tag));
+                        DataAccess.ExecuteSQL("DELETE FROM imgcode WHERE urlid=" + System.Convert.ToInt32(Cuh_SB.SeletedItem.Tag));
                         // The list item is removed only when exactly one webcode row was deleted.
                         if (j == 1)
                         {
@@ -498,9 +495,9 @@ namespace jalvolio
         {
             // Marks everything as seen and clears all change flags on exit, so the next start does
             // not flash for old changes.
-            int j = DataAccess.ExecuteSQL("update urlcode set islook=1");
-            j = DataAccess.ExecuteSQL("update imgcode set islook=1");
-            j = DataAccess.ExecuteSQL("update webcode set upnew=0,isflash=0");
+            DataAccess.ExecuteSQL("update urlcode set islook=1");
+            DataAccess.ExecuteSQL("update imgcode set islook=1");
+            DataAccess.ExecuteSQL("update webcode set upnew=0,isflash=0");
             Td_Timer = null;
             Td_Timer2 = null;
         }
@@ -525,10 +522,9 @@ namespace jalvolio
             string faviconStr = DataAccess.ExecuteScalar("select favicon from webcode where id =" + ids);
             string titleStr = DataAccess.ExecuteScalar("select title from webcode where id =" + ids);
             bool flg = bool.Parse(DataAccess.ExecuteScalar("select upnew from webcode where id =" + ids));
-            int j;
             if (flg)
             {
-                j = DataAccess.ExecuteSQL("update webcode set upnew=0,isflash=0 where id=" + ids);
+                DataAccess.ExecuteSQL("update webcode set upnew=0,isflash=0 where id=" + ids);
                 AddLinks();
             }
             bool IsOpen = true;
@@ -551,9 +547,8 @@ namespace jalvolio
                 Showhtm showhtml = new Showhtm(ids);
                 showhtml.main = this;
                 showhtml.TopMost = true;
-                string tittle = "正在关注" + titleStr;
                 showhtml.Name = ids.ToString();
-                showhtml.Text = tittle;
+                showhtml.Text = "正在关注" + titleStr;
                 showhtml.Show();
             }
         }
@@ -570,7 +565,7 @@ namespace jalvolio
         {
             IsSopen = !IsSopen;
             // The bool is concatenated into the SQL as its text, True or False.
-            int i = DataAccess.ExecuteSQL("update options set isSopen=" + IsSopen + " where id=1");
+            DataAccess.ExecuteSQL("update options set isSopen=" + IsSopen + " where id=1");
             if (IsSopen)
             {
                 toolStripButton1.Image = global::jalvolio.Properties.Resources.bell;
@@ -606,7 +601,6 @@ namespace jalvolio
         //刷新列表
         private void tmrChatRequest_Tick(object sender, EventArgs e)
         {
-            int j;
             DataSet ds = DataAccess.GetDataSet("select * from webcode where upnew=true", "webcode");
             if (ds == null)
             {
@@ -616,7 +610,6 @@ namespace jalvolio
             {
                 return;
             }
-            int i = 0;
             // "back" is the last image, so any ImageIndex below k is a normal icon and gets
             // switched to "back". Anything else is switched back to the favicon.
             int k = Favicon_Img.Images.IndexOfKey("back");
@@ -628,7 +621,7 @@ namespace jalvolio
                 {
                     if (Forms.Name == dr["id"].ToString())
                     {
-                        i = DataAccess.ExecuteSQL("update webcode set upnew=0" + " where id=" + (int)dr["id"]);
+                        DataAccess.ExecuteSQL("update webcode set upnew=0" + " where id=" + (int)dr["id"]);
                         flg = false;
                         break;
                     }
@@ -663,7 +656,7 @@ namespace jalvolio
                 if (isF)
                 {
                     // Records that this page is currently flashing in the list.
-                    j = DataAccess.ExecuteSQL("update webcode set isflash=1" + " where id=" + (int)dr["id"]);
+                    DataAccess.ExecuteSQL("update webcode set isflash=1" + " where id=" + (int)dr["id"]);
                 }
             }
         }

@@ -44,7 +44,7 @@ namespace jalvolio {
             // Each text is built into the SQL with single quotes doubled, so a quote typed in any
             // box is stored as one quote instead of ending the string. The key column is bracketed
             // in the statement.
-            int reader = DataAccess.ExecuteSQL("update webcode set title='" + title + "',[key]='" + key + "',neglect='" + neglect + "',concern='" + concern + "' where id=" + urlid);
+            DataAccess.ExecuteSQL("update webcode set title='" + title + "',[key]='" + key + "',neglect='" + neglect + "',concern='" + concern + "' where id=" + urlid);
             // main must be set before OK is clicked, or this call throws after the update has
             // already been saved.
             main.BindSb();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Data.OleDb;
 using System.Drawing;
 using System.Net;
 using System.Windows.Forms;
@@ -33,8 +32,6 @@ namespace jalvolio
         public bool PagLoad = false;
         public string sqlWhere = null;
         public bool PagChange = true;
-
-        private static string strCon = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=|DataDirectory|\\sys.bob;Persist Security Info=True;Jet OLEDB:Database Password=YOUR_DB_PASSWORD";
 
         public Results()
         {
@@ -288,7 +285,6 @@ namespace jalvolio
 
         private void AddLinks(int CPage)
         {
-            OleDbConnection Conn = new OleDbConnection(strCon);
             string Data = "<table style=\"vertical-align: middle; text-align: center; border-top-width: 1px; border-left-width: 1px; border-left-color: activeborder; border-bottom-width: 1px; border-bottom-color: activeborder; border-top-color: activeborder; border-right-width: 1px; border-right-color: activeborder;\">";
             DataSet dtSet = GetDataReaderForPage("urlcode", "href,title,uptime", "id", this.sqlWhere, this.PageItem, CPage, out this.PageCount, out this.ToatalCountRecord);
             foreach (DataRow dr in dtSet.Tables["urlcode"].Rows)

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Windows.Forms;
-using System.Data.OleDb;
 using System.Net;
 
 namespace jalvolio
@@ -18,9 +17,6 @@ namespace jalvolio
         public int CurrentPage = 1;　  //当前页
         public bool PagLoad = false;  //下拉列表是否加载
         public bool PagChange = true;  //是否为显示链接功能
-
-
-        private static string strCon = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=|DataDirectory|\\sys.bob;Persist Security Info=True;Jet OLEDB:Database Password=YOUR_DB_PASSWORD";
 
         public ShowAll()
         {
@@ -114,7 +110,6 @@ namespace jalvolio
         /// </summary>
         private void AddLinks(int CPage)
         {
-            OleDbConnection conn = new OleDbConnection(strCon);
             string ss = "<table style=\"vertical-align: middle; text-align: center; border-top-width: 1px; border-left-width: 1px; border-left-color: activeborder; border-bottom-width: 1px; border-bottom-color: activeborder; border-top-color: activeborder; border-right-width: 1px; border-right-color: activeborder;\">";
             
             DataSet ds = GetDataReaderForPage("urlcode", "href,title,uptime", "id", "urlid =" + urlid, PageItem, CPage, out PageCount, out ToatalCountRecord);//取得分起的数据

@@ -239,8 +239,8 @@ namespace jalvolio
 			Url_WB.DocumentText=htall;
 			// Marking happens after the page is built, so rows inserted between the select and
 			// these updates are marked seen without ever being shown.
-			int a=DataAccess.ExecuteSQL("update urlcode set islook=1 where urlid="+urlid);
-			a=DataAccess.ExecuteSQL("update imgcode set islook=1 where urlid="+urlid);
+			DataAccess.ExecuteSQL("update urlcode set islook=1 where urlid="+urlid);
+			DataAccess.ExecuteSQL("update imgcode set islook=1 where urlid="+urlid);
 		}
 		/// <summary>
 		/// Prepends newly arrived items to htall, marking each shown row as seen one by one so
@@ -263,21 +263,20 @@ namespace jalvolio
 				categoryname="display:none";
 				htall=htall.Replace("display:inline","display:none");
 			}
-			int a;
 			DataSet dataSet1 =DataAccess.GetDataSet("select top 20 * from urlcode where urlid="+urlid+" and islook=0 ORDER BY [id] desc","urlcode");
 			foreach(DataRow dr in dataSet1.Tables["urlcode"].Rows)
 			{
 				dr["title"]=newshtml.JAPDecode(dr["title"].ToString());
 				// Marked before the image lookup, so a failure later in the loop still leaves this
 				// row counted as seen.
-				a=DataAccess.ExecuteSQL("update urlcode set islook=1 where id="+(Int32)dr["id"]);
+				DataAccess.ExecuteSQL("update urlcode set islook=1 where id="+(Int32)dr["id"]);
 				// Doubling single quotes keeps the href valid inside the SQL string literal.
 				string imgstr=DataAccess.ExecuteScalar("select img from imgcode where islook=0 and href='"+dr["href"].ToString().Replace("'","''")+"'");
 				if(imgstr!=null)
 				{
 					outht=outht+"<tr><td style=\"height: 17px;text-align: left;\"><a href=\""+Html(dr["href"])+"\" style=\"font-size: 10pt;\" target=\"_blank\"><img  style=\"border:1px solid #979797;\" src=\""+Html(imgstr)+"\" alt=\""+Html(dr["title"])+"\"></a></td></tr>";
 					// The image found above, matched by the link's href, is marked seen.
-					a=DataAccess.ExecuteSQL("update imgcode set islook=1 where islook=0 and href=?",dr["href"].ToString());
+					DataAccess.ExecuteSQL("update imgcode set islook=1 where islook=0 and href=?",dr["href"].ToString());
 				}
 				outht=outht+"<tr><td style=\"height: 17px;text-align: left;\"><div style='"+categoryname+";'>["+"<a style='font-size:12px; color:#C60A00;text-decoration: none;' href='javascript:window.external[\"function\"]("+dr["id"]+");'>规则</a>]</div><a href=\""+Html(dr["href"])+"\" style=\"font-size: 10pt;\" target=\"_blank\">"+Html(dr["title"])+"</a></td></tr><tr><td style=\"height: 17px;text-align: left;\"><i style=\"font-size:12px; color:#666; line-height:18px; font-style:normal; white-space:nowrap;\">"+Html(dr["uptime"])+"</i></td></tr>";
 			}
@@ -286,7 +285,7 @@ namespace jalvolio
 			foreach(DataRow dr in dataSet2.Tables["imgcode"].Rows)
 			{
 				dr["title"]=newshtml.JAPDecode(dr["title"].ToString());
-				a=DataAccess.ExecuteSQL("update imgcode set islook=1 where id="+(Int32)dr["id"]);
+				DataAccess.ExecuteSQL("update imgcode set islook=1 where id="+(Int32)dr["id"]);
 				linkstr=linkstr+"<td style=\"vertical-align: bottom;width:150px;\"><ul> <li><a href=\""+Html(dr["href"])+"\"  target=\"_blank\"><img alt=\""+Html(dr["title"])+"\" width=100 src=\""+Html(dr["img"])+"\"/></a></li><li><a href=\""+Html(dr["href"])+"\"  target=\"_blank\" style=\"font-size: 10pt;\">"+Html(dr["title"])+"</a></li><li><i style=\"font-size:12px; color:#666; line-height:18px; font-style:normal; white-space:nowrap;\">"+Html(dr["uptime"])+"</i></li></ul></td>";
 			}
 			// New content goes in front of the old, so htall grows with every arrival for as long

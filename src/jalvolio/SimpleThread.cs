@@ -44,7 +44,7 @@ namespace jalvolio
             if (newLine != null)
             {
 
-                int result = showthread.StrCompareurl(oldLine, newLine, strURL, urlid, jalvolio, neglect,key);
+                showthread.StrCompareurl(oldLine, newLine, strURL, urlid, jalvolio, neglect,key);
 
                 try {
                     int noknowc = int.Parse(DataAccess.ExecuteScalar("select count(1) from urlcode where islook=0 and urlid=" + urlid));
@@ -54,7 +54,7 @@ namespace jalvolio
                     // comparison found nothing new.
                     if (noknowc > 0 || noknowi > 0) {
                         //将有更新的地址显示出来
-                        int i = DataAccess.ExecuteSQL("update webcode set upnew=true where id=" + urlid);
+                        DataAccess.ExecuteSQL("update webcode set upnew=true where id=" + urlid);
                         //isflash 为真时不声音提醒
                         bool isflash = bool.Parse(DataAccess.ExecuteScalar("select isflash from webcode where id=" + urlid));
                         //读取全局设置，是否声音提醒
@@ -85,7 +85,7 @@ namespace jalvolio
                             player.Play();
                         }
                     }
-                }catch (Exception e1) {
+                }catch (Exception) {
                 }
             }
         }
