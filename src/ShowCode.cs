@@ -118,7 +118,7 @@ public class ShowCode
                         if (JudgeRegex(title, "<img(.*?)>"))
                         {
                             href = new Regex("(<(?:.*?)>)", RegexOptions.IgnoreCase | RegexOptions.Multiline).Replace(href, "");
-                            string img = new Regex(Regeximg).Match(title).Groups[1].Value.ToString();
+                            string img = new Regex(Regeximg).Match(title).Groups[1].Value;
                             img = new Regex("(<(?:.*?)>)", RegexOptions.IgnoreCase | RegexOptions.Multiline).Replace(img, "");
                             if (!JudgeRegex(img, "https?://"))
                             {
@@ -347,7 +347,7 @@ public class ShowCode
         System.IO.Stream s = new GZipOutputStream(ms);
         s.Write(bytData, 0, bytData.Length);
         s.Close();
-        byte[] compressedData = (byte[])ms.ToArray();
+        byte[] compressedData = ms.ToArray();
         ms.Flush();
         ms.Close();
         return System.Convert.ToBase64String(compressedData, 0, compressedData.Length);

@@ -111,7 +111,7 @@ namespace jalvolio
                     // SbItem's second argument is the ImageList index. Tag carries the webcode id,
                     // which other handlers use to find the row and the page window.
                     SbItem SB = new SbItem(dr["title"].ToString(), ind);
-                    SB.Tag = (int)dr["id"];
+                    SB.Tag = dr["id"];
                     Cuh_SB.Groups[0].Items.Add(SB);
                 }
                 // Example: with three favicons loaded, IE is 0, the favicons are 1 to 3 and "back"
@@ -621,7 +621,7 @@ namespace jalvolio
                 {
                     if (Forms.Name == dr["id"].ToString())
                     {
-                        DataAccess.ExecuteSQL("update webcode set upnew=0" + " where id=" + (int)dr["id"]);
+                        DataAccess.ExecuteSQL("update webcode set upnew=0" + " where id=" + dr["id"]);
                         flg = false;
                         break;
                     }
@@ -656,7 +656,7 @@ namespace jalvolio
                 if (isF)
                 {
                     // Records that this page is currently flashing in the list.
-                    DataAccess.ExecuteSQL("update webcode set isflash=1" + " where id=" + (int)dr["id"]);
+                    DataAccess.ExecuteSQL("update webcode set isflash=1" + " where id=" + dr["id"]);
                 }
             }
         }

@@ -225,8 +225,8 @@ namespace jalvolio
                 // Opening starts on the last page. Pages count upward by ascending id, so the
                 // first view holds the highest ids. For example, 40 matches give 3 pages and open
                 // on page 3.
-                CurrentPage = (int)Math.Ceiling((double)intTotal / (double)PageItem);
-                PageCount = (int)Math.Ceiling((double)intTotal / (double)PageItem);
+                CurrentPage = (int)Math.Ceiling((double)intTotal / PageItem);
+                PageCount = (int)Math.Ceiling((double)intTotal / PageItem);
                 AddLinks(CurrentPage);
 
                 for (int i = 1; i < PageCount + 1; i++)
@@ -359,7 +359,7 @@ namespace jalvolio
                 recordCount = Convert.ToInt32(DataAccess.ExecuteScalar(strSql));
                 // The page count divides by the PageItem field, not by the pageSize argument, so
                 // the two must stay equal for the counts to match the pages returned.
-                pageCount = (int)Math.Ceiling((double)recordCount / (double)PageItem);
+                pageCount = (int)Math.Ceiling((double)recordCount / PageItem);
                 pageCount2 = Math.Min(pageSize, recordCount - (pageIndex - 1) * pageSize);
 
                 // Top-N paging without OFFSET: the inner query takes the first pageIndex*pageSize
@@ -495,8 +495,8 @@ namespace jalvolio
                     Last.Enabled = true;
                     Err_PB.Visible = false;
 
-                    CurrentPage = (int)Math.Ceiling((double)intTotal / (double)PageItem);
-                    PageCount=(int)Math.Ceiling((double)intTotal / (double)PageItem);
+                    CurrentPage = (int)Math.Ceiling((double)intTotal / PageItem);
+                    PageCount=(int)Math.Ceiling((double)intTotal / PageItem);
                     AddImgs(CurrentPage);
 
                     Page_CB.Items.Clear();
@@ -534,8 +534,8 @@ namespace jalvolio
                     Last.Enabled = true;
                     Err_PB.Visible = false;
 
-                    CurrentPage = (int)Math.Ceiling((double)intTotal / (double)PageItem);
-                    PageCount=(int)Math.Ceiling((double)intTotal / (double)PageItem);
+                    CurrentPage = (int)Math.Ceiling((double)intTotal / PageItem);
+                    PageCount=(int)Math.Ceiling((double)intTotal / PageItem);
                     AddLinks(CurrentPage);
 
                     Page_CB.Items.Clear();

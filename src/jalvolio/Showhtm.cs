@@ -269,7 +269,7 @@ namespace jalvolio
 				dr["title"]=newshtml.JAPDecode(dr["title"].ToString());
 				// Marked before the image lookup, so a failure later in the loop still leaves this
 				// row counted as seen.
-				DataAccess.ExecuteSQL("update urlcode set islook=1 where id="+(Int32)dr["id"]);
+				DataAccess.ExecuteSQL("update urlcode set islook=1 where id="+dr["id"]);
 				// Doubling single quotes keeps the href valid inside the SQL string literal.
 				string imgstr=DataAccess.ExecuteScalar("select img from imgcode where islook=0 and href='"+dr["href"].ToString().Replace("'","''")+"'");
 				if(imgstr!=null)
@@ -285,7 +285,7 @@ namespace jalvolio
 			foreach(DataRow dr in dataSet2.Tables["imgcode"].Rows)
 			{
 				dr["title"]=newshtml.JAPDecode(dr["title"].ToString());
-				DataAccess.ExecuteSQL("update imgcode set islook=1 where id="+(Int32)dr["id"]);
+				DataAccess.ExecuteSQL("update imgcode set islook=1 where id="+dr["id"]);
 				linkstr=linkstr+"<td style=\"vertical-align: bottom;width:150px;\"><ul> <li><a href=\""+Html(dr["href"])+"\"  target=\"_blank\"><img alt=\""+Html(dr["title"])+"\" width=100 src=\""+Html(dr["img"])+"\"/></a></li><li><a href=\""+Html(dr["href"])+"\"  target=\"_blank\" style=\"font-size: 10pt;\">"+Html(dr["title"])+"</a></li><li><i style=\"font-size:12px; color:#666; line-height:18px; font-style:normal; white-space:nowrap;\">"+Html(dr["uptime"])+"</i></li></ul></td>";
 			}
 			// New content goes in front of the old, so htall grows with every arrival for as long
