@@ -277,11 +277,11 @@ public class ShowCode
             Stream stream = webResponse.GetResponseStream();
             MemoryStream memoryStream = new MemoryStream();
             Byte[] buffer = new Byte[255];
-            int i = stream.Read(buffer, 0, 255);
+            int i = stream.Read(buffer, 0, buffer.Length);
             while (i > 0)
             {
                 memoryStream.Write(buffer, 0, i);
-                i = stream.Read(buffer, 0, 255);
+                i = stream.Read(buffer, 0, buffer.Length);
             }
             stream.Close();
             stream.Dispose();
@@ -289,11 +289,11 @@ public class ShowCode
 
             StreamReader streamReader = new StreamReader(memoryStream, encode);
             Char[] read = new Char[1024];
-            i = streamReader.Read(read, 0, 1024);
+            i = streamReader.Read(read, 0, read.Length);
             while (i > 0)
             {
                 htmlPage += new String(read, 0, i);
-                i = streamReader.Read(read, 0, 1024);
+                i = streamReader.Read(read, 0, read.Length);
             }
             Regex reg = new Regex(@"(?i)\bcharset=(?<charset>[-a-zA-Z_0-9]+)", RegexOptions.IgnoreCase | RegexOptions.Multiline);
             MatchCollection mc = reg.Matches(htmlPage);
@@ -307,11 +307,11 @@ public class ShowCode
                     memoryStream.Seek(0, System.IO.SeekOrigin.Begin);
                     streamReader = new StreamReader(memoryStream, encode);
                     read = new Char[255];
-                    i = streamReader.Read(read, 0, 255);
+                    i = streamReader.Read(read, 0, read.Length);
                     while (i > 0)
                     {
                         htmlPage += new String(read, 0, i);
-                        i = streamReader.Read(read, 0, 255);
+                        i = streamReader.Read(read, 0, read.Length);
                     }
                 }
             }
