@@ -23,7 +23,7 @@ namespace jalvolio
         private System.Windows.Forms.WebBrowser Img_WB;
 
         public string KeyStr;
-        public int ToatalCountRecord;
+        public int TotalCountRecord;
         public int PageCount;
         public string[] arrStr;
         public ShowCode newshtml = new ShowCode();
@@ -248,7 +248,7 @@ namespace jalvolio
             string Data = "<style type=\"text/css\">html,body,div,h1,h2,h3,p,table,td,tr,ul,ol,li,dl,dd,dt,img,form{margin:0;padding:0;}ol,ul,li{list-style:none}img{border:1px solid #979797;}</style>";
             Data = Data + "<table cellspacing=\"0\" border=\"0\" style=\"border-collapse:collapse;vertical-align: middle; text-align: center\">";
 
-            DataSet dtSet = GetDataReaderForPage("imgcode", "href,title,uptime,img", "id", this.sqlWhere, this.PageItem, CPage, out this.PageCount, out this.ToatalCountRecord);
+            DataSet dtSet = GetDataReaderForPage("imgcode", "href,title,uptime,img", "id", this.sqlWhere, this.PageItem, CPage, out this.PageCount, out this.TotalCountRecord);
             foreach (DataRow dr in dtSet.Tables["imgcode"].Rows)
             {
                 // The title is decoded and HTML-encoded before highlighting. The keyword is
@@ -286,7 +286,7 @@ namespace jalvolio
         private void AddLinks(int CPage)
         {
             string Data = "<table style=\"vertical-align: middle; text-align: center; border-top-width: 1px; border-left-width: 1px; border-left-color: activeborder; border-bottom-width: 1px; border-bottom-color: activeborder; border-top-color: activeborder; border-right-width: 1px; border-right-color: activeborder;\">";
-            DataSet dtSet = GetDataReaderForPage("urlcode", "href,title,uptime", "id", this.sqlWhere, this.PageItem, CPage, out this.PageCount, out this.ToatalCountRecord);
+            DataSet dtSet = GetDataReaderForPage("urlcode", "href,title,uptime", "id", this.sqlWhere, this.PageItem, CPage, out this.PageCount, out this.TotalCountRecord);
             foreach (DataRow dr in dtSet.Tables["urlcode"].Rows)
             {
                 dr["title"] = WebUtility.HtmlEncode(newshtml.JAPDecode(dr["title"].ToString()));
@@ -332,9 +332,9 @@ namespace jalvolio
         public DataSet GetDataReaderForPage(string tableName, string fields, string orderFields, string sqlWhere, int pageSize, int pageIndex, out int pageCount, out int recordCount)
         {
             string strSql = "";
-            string strSql2 = "";
-            int pageCount2 = pageSize;
-            DataSet objReader = null;
+            string rnOrderFields = "";
+            int pageRows = pageSize;
+            DataSet ds = null;
 
             try
             {
@@ -342,17 +342,17 @@ namespace jalvolio
 
                 orderFields = orderFields.ToLower();
                 if (orderFields == "") orderFields = "F_ID"; // 这里默认排序为主键
-                // With the default "id", strSql2 becomes "id desc", which is the reverse used by
-                // the middle query. Any "desc" is flipped to "asc", and any "asc" is stripped
-                // before " desc" is appended.
+                // With the default "id", rnOrderFields becomes "id desc", which is the reverse
+                // used by the middle query. Any "desc" is flipped to "asc", and any "asc" is
+                // stripped before " desc" is appended.
                 if ((orderFields.IndexOf("desc")) != -1)// 如果属desc排序
                 {
-                    strSql2 = orderFields.Replace("desc", "asc");
+                    rnOrderFields = orderFields.Replace("desc", "asc");
                 }
                 else// 顺序排序或不指定顺序排序
                 {
-                    strSql2 = orderFields.Replace("asc", "");
-                    strSql2 += " desc";
+                    rnOrderFields = orderFields.Replace("asc", "");
+                    rnOrderFields += " desc";
                 }
 
                 strSql = "Select Count(*) From " + tableName + " Where " + sqlWhere;
@@ -360,7 +360,7 @@ namespace jalvolio
                 // The page count divides by the PageItem field, not by the pageSize argument, so
                 // the two must stay equal for the counts to match the pages returned.
                 pageCount = (int)Math.Ceiling((double)recordCount / PageItem);
-                pageCount2 = Math.Min(pageSize, recordCount - (pageIndex - 1) * pageSize);
+                pageRows = Math.Min(pageSize, recordCount - (pageIndex - 1) * pageSize);
 
                 // Top-N paging without OFFSET: the inner query takes the first pageIndex*pageSize
                 // rows by orderFields ascending, the middle one reverses that order and keeps
@@ -368,14 +368,14 @@ namespace jalvolio
                 // and the outer one sorts them descending. For example, pageSize 15 and pageIndex 3
                 // of 40 rows take rows 1–40, keep rows 40 down to 31, and show them from highest
                 // to lowest.
-                strSql = "Select * From (Select top " + pageCount2 + " * from (select * From (select Top " + pageIndex * pageSize + " " + fields + "," + orderFields + " From " + tableName + " Where " + sqlWhere + " order by " + orderFields + ") order by " + strSql2 + ")) order by " + orderFields + " desc";
+                strSql = "Select * From (Select top " + pageRows + " * from (select * From (select Top " + pageIndex * pageSize + " " + fields + "," + orderFields + " From " + tableName + " Where " + sqlWhere + " order by " + orderFields + ") order by " + rnOrderFields + ")) order by " + orderFields + " desc";
 
                 // The DataSet table takes the name of tableName, which is why callers read
                 // Tables["urlcode"] or Tables["imgcode"].
-                objReader = DataAccess.GetDataSet(strSql, tableName);
+                ds = DataAccess.GetDataSet(strSql, tableName);
             }
             catch (Exception ex) { throw ex; }
-            return objReader;
+            return ds;
         }
 
         private void Next_Click(object sender, System.EventArgs e)

@@ -12,7 +12,7 @@ namespace jalvolio
         public int urlid;
 
         public int PageItem = 15;   //页面显示数量
-        public int ToatalCountRecord;  //总记录数
+        public int TotalCountRecord;  //总记录数
         public int PageCount;  //总页数
         public int CurrentPage = 1;　  //当前页
         public bool PagLoad = false;  //下拉列表是否加载
@@ -67,7 +67,7 @@ namespace jalvolio
         #region  展示图片
         /// <summary>
         /// Renders one page of pictures as an HTML table three cells wide into Img_WB; also
-        /// refreshes PageCount and ToatalCountRecord.
+        /// refreshes PageCount and TotalCountRecord.
         /// </summary>
         private void AddImgs(int CPage)
         {
@@ -76,7 +76,7 @@ namespace jalvolio
             string ss = "<style type=\"text/css\">html,body,div,h1,h2,h3,p,table,td,tr,ul,ol,li,dl,dd,dt,img,form{margin:0;padding:0;}ol,ul,li{list-style:none}img{border:1px solid #979797;}</style><table cellspacing=\"0\" border=\"0\" style=\"border-collapse:collapse;vertical-align: middle; text-align: center\">";
             
             //取得分起的数据
-            DataSet ds = GetDataReaderForPage("imgcode", "href,title,uptime,img", "id", "urlid =" + urlid, PageItem, CPage, out PageCount, out ToatalCountRecord);
+            DataSet ds = GetDataReaderForPage("imgcode", "href,title,uptime,img", "id", "urlid =" + urlid, PageItem, CPage, out PageCount, out TotalCountRecord);
             foreach (DataRow dr in ds.Tables["imgcode"].Rows)
             {
                 // Titles are stored encoded and decoded with JAPDecode before display; every
@@ -112,7 +112,7 @@ namespace jalvolio
         {
             string ss = "<table style=\"vertical-align: middle; text-align: center; border-top-width: 1px; border-left-width: 1px; border-left-color: activeborder; border-bottom-width: 1px; border-bottom-color: activeborder; border-top-color: activeborder; border-right-width: 1px; border-right-color: activeborder;\">";
             
-            DataSet ds = GetDataReaderForPage("urlcode", "href,title,uptime", "id", "urlid =" + urlid, PageItem, CPage, out PageCount, out ToatalCountRecord);//取得分起的数据
+            DataSet ds = GetDataReaderForPage("urlcode", "href,title,uptime", "id", "urlid =" + urlid, PageItem, CPage, out PageCount, out TotalCountRecord);//取得分起的数据
             foreach (DataRow dr in ds.Tables["urlcode"].Rows)   //添加链接
             {
                 dr["title"] = newshtml.JAPDecode(dr["title"].ToString());
@@ -152,7 +152,7 @@ namespace jalvolio
             // Builds a page with nested TOP queries, since Jet SQL has no row offset.
             string sql = "";
             string rnOrderFields = "";//行号排序字段
-            int start = pageSize;//每页显示的记录数
+            int pageRows = pageSize;//每页显示的记录数
 
             DataSet ds = null;
             try
@@ -184,14 +184,14 @@ namespace jalvolio
                 // without a second query.
                 recordCount = Convert.ToInt32(DataAccess.ExecuteScalar(sql));
                 pageCount = (int)Math.Ceiling((double)recordCount / PageItem); //获取总页数
-                start = Math.Min(pageSize, recordCount - (pageIndex - 1) * pageSize); //最后一页只取剩余的记录
+                pageRows = Math.Min(pageSize, recordCount - (pageIndex - 1) * pageSize); //最后一页只取剩余的记录
 
                 //按照某字段排序
                 //升序方式为：select * from (select *(pageSize) from (select top (pageSize * pageIndex) field from table orderby asc) orderby desc) order by desc
                 //倒序方式为：select * from (select *(pageSize) from (select top (pageSize * pageIndex) field from table orderby desc) orderby asc) order by asc
 
                 //组装Sql
-                sql = "Select * From (Select top " + start + " * from (select * From (select Top " + (pageIndex * pageSize) + " " + fields + "," + orderFields + " From " + tableName + " Where " + sqlWhere
+                sql = "Select * From (Select top " + pageRows + " * from (select * From (select Top " + (pageIndex * pageSize) + " " + fields + "," + orderFields + " From " + tableName + " Where " + sqlWhere
                            + " order by " + orderFields + ") order by " + rnOrderFields + ")) order by " + orderFields + " desc";
 
                 //DataSet接收数据

@@ -65,7 +65,7 @@ namespace jalvolio.Tests
             foreach (string title in new[] { "alpha beta", "alpha", "beta", "beta's alpha" }) AddLink(id, title);
             Results results = new Results { KeyStr = "alpha beta" };
             results.Show();
-            Assert.Equal(2, results.ToatalCountRecord);
+            Assert.Equal(2, results.TotalCountRecord);
             int pages, count;
             Assert.Equal(new[] { "beta's alpha", "alpha beta" }, Titles(results.GetDataReaderForPage("urlcode", "href,title,uptime", "id", results.sqlWhere, 15, 1, out pages, out count), "urlcode"));
             Assert.True(Get<ComboBox>(results, "Page_CB").Enabled);
