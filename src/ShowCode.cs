@@ -356,13 +356,13 @@ public class ShowCode
     /// <summary>
     /// 内容解压缩
     /// </summary>
-    /// <param name="comppressedString"></param>
+    /// <param name="compressedString"></param>
     /// <returns></returns>
-    public string DeCompress(string comppressedString)
+    public string DeCompress(string compressedString)
     {
         StringBuilder writeData = new StringBuilder(40960);
         int size = 0;
-        byte[] byteOutPut = System.Convert.FromBase64String(comppressedString);
+        byte[] byteOutPut = System.Convert.FromBase64String(compressedString);
         byte[] writeBts = new byte[4096];
         //按UTF-8连续解码，跨块的多字节字符不被拆开
         Decoder decoder = UTF8Encoding.UTF8.GetDecoder();

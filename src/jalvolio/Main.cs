@@ -14,7 +14,7 @@ namespace jalvolio
     public partial class Main : Form
     {
         private int height = 0;
-        private bool IsX = false;
+        private bool IsHide = false;
         private bool IsSopen;
         private bool IcoF = true;
 
@@ -302,8 +302,8 @@ namespace jalvolio
         {
             if (Cuh_SB.SeletedItem != null)
             {
-                int harefid = System.Convert.ToInt32(Cuh_SB.SeletedItem.Tag);
-                Options op = new Options(harefid);
+                int urlid = System.Convert.ToInt32(Cuh_SB.SeletedItem.Tag);
+                Options op = new Options(urlid);
                 op.main = this;
                 op.Show();
             }
@@ -433,9 +433,9 @@ namespace jalvolio
         {
             if (Cuh_SB.SeletedItem != null)
             {
-                ShowAll ShowAll = new ShowAll();
-                ShowAll.urlid = (int)Cuh_SB.SeletedItem.Tag;
-                ShowAll.Show();
+                ShowAll showAll = new ShowAll();
+                showAll.urlid = (int)Cuh_SB.SeletedItem.Tag;
+                showAll.Show();
             }
         }
 
@@ -448,11 +448,11 @@ namespace jalvolio
             // so a freshly shown form does not collapse at once.
             if (((point.X < this.Left) || (point.X > (this.Left + this.Width)) || (point.Y > (this.Height))) && (this.Top <= 0))
             {
-                IsX = true;
+                IsHide = true;
             }
             else
             {
-                IsX = false;
+                IsHide = false;
             }
             SetForm();
         }
@@ -461,7 +461,7 @@ namespace jalvolio
         {
             // Collapsed, the form shrinks to the 5 px panel1 strip at Top = 0. Expanded, it
             // returns to the height captured in the constructor.
-            if (IsX)
+            if (IsHide)
             {
                 this.Top = 0;
                 FormBorderStyle = FormBorderStyle.None;

@@ -25,11 +25,11 @@ namespace jalvolio {
         private void Options_Load(object sender, EventArgs e) {
             // Only the first row is read, so urlid must match an existing webcode row; with no
             // match, Rows[0] throws and the dialog fails to load.
-            DataSet reader = DataAccess.GetDataSet("select * from webcode where id=" + urlid, "webcode");
-            string title = reader.Tables["webcode"].Rows[0]["title"].ToString();
-            string neglect = reader.Tables["webcode"].Rows[0]["neglect"].ToString();
-            string concern = reader.Tables["webcode"].Rows[0]["concern"].ToString();
-            string key = reader.Tables["webcode"].Rows[0]["key"].ToString();
+            DataSet ds = DataAccess.GetDataSet("select * from webcode where id=" + urlid, "webcode");
+            string title = ds.Tables["webcode"].Rows[0]["title"].ToString();
+            string neglect = ds.Tables["webcode"].Rows[0]["neglect"].ToString();
+            string concern = ds.Tables["webcode"].Rows[0]["concern"].ToString();
+            string key = ds.Tables["webcode"].Rows[0]["key"].ToString();
             this.Title_TB.Text = title;
             Key_TB.Text = key;
             this.Hs_TB.Text = neglect;

@@ -193,22 +193,22 @@ namespace jalvolio
 			int id;
 			int.TryParse(thisid,out id);
 			string thisurl=DataAccess.ExecuteScalar("select href from urlcode where id="+id);
-			Concern ao=new Concern();
-			ao.href=thisurl;
-			ao.urlid=urlid;
-			ao.Icon=this.Icon;
-			ao.Show();
+			Concern concern=new Concern();
+			concern.href=thisurl;
+			concern.urlid=urlid;
+			concern.Icon=this.Icon;
+			concern.Show();
 		}
 		public void Neglect(string thisid)
 		{
 			int id;
 			int.TryParse(thisid,out id);
 			string thisurl=DataAccess.ExecuteScalar("select href from urlcode where id="+id);
-			Neglect ao=new Neglect();
-			ao.href=thisurl;
-			ao.urlid=urlid;
-			ao.Icon=this.Icon;
-			ao.Show();
+			Neglect neglect=new Neglect();
+			neglect.href=thisurl;
+			neglect.urlid=urlid;
+			neglect.Icon=this.Icon;
+			neglect.Show();
 		}
 		/// <summary>
 		/// Builds the initial page from up to 300 unseen links and 3 unseen images, then marks
@@ -326,10 +326,10 @@ namespace jalvolio
 
 		private void toolStripButton1_Click(object sender, EventArgs e)
 		{
-			ShowAll newshtml=new ShowAll();
-			newshtml.urlid=urlid;
-			newshtml.Icon=this.Icon;
-			newshtml.Show();
+			ShowAll showAll=new ShowAll();
+			showAll.urlid=urlid;
+			showAll.Icon=this.Icon;
+			showAll.Show();
 		}
 
 		private void toolStripButton2_Click(object sender, EventArgs e)

@@ -35,16 +35,16 @@ namespace jalvolio
         public void WorkerMethod()
 
         {
-            ShowCode showthread = new ShowCode();
+            ShowCode sc = new ShowCode();
 
             //得到最新代码并与原来的对比后更新到数据库;
-            String newLine = showthread.GetPageSource(strURL);
+            String newLine = sc.GetPageSource(strURL);
             // When the fetch returns null, nothing is compared and the stored data stays
             // untouched.
             if (newLine != null)
             {
 
-                showthread.StrCompareurl(oldLine, newLine, strURL, urlid, jalvolio, neglect,key);
+                sc.StrCompareurl(oldLine, newLine, strURL, urlid, jalvolio, neglect,key);
 
                 try {
                     int noknowc = int.Parse(DataAccess.ExecuteScalar("select count(1) from urlcode where islook=0 and urlid=" + urlid));
