@@ -178,6 +178,12 @@ namespace jalvolio
            
             try
             {
+                // The tray icon is changed only on the form's thread, where its window paints it.
+                if (InvokeRequired)
+                {
+                    BeginInvoke(new TimerCallback(timerCall), obj);
+                    return;
+                }
                 string favicostr;
                 DataSet ds = DataAccess.GetDataSet("select top 1 * from webcode where upnew=true order by id desc", "webcode");
                 if (ds == null)

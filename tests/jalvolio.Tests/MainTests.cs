@@ -121,7 +121,15 @@ namespace jalvolio.Tests
             Assert.Equal(0, Items(main)[0].ImageIndex);
 
             NotifyIcon tray = Get<NotifyIcon>(main, "Taskbar_ICO");
-            Call(main, "timerCall", new object[] { null });
+            string text = tray.Text;
+            Icon icon = tray.Icon;
+            // The timer's own thread calls it; the tray changes only on the form's thread.
+            System.Threading.Thread timer = new System.Threading.Thread(() => Call(main, "timerCall", new object[] { null }));
+            timer.Start();
+            timer.Join();
+            Assert.Equal(text, tray.Text);
+            Assert.Same(icon, tray.Icon);
+            RunMessageLoop(300);
             Assert.Equal("changed", tray.Text);
             Assert.Equal(id, tray.Tag);
             Assert.NotSame(Get<Icon>(main, "TbIcon"), tray.Icon);
